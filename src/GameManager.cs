@@ -3284,19 +3284,19 @@ public class GameManager : MonoBehaviour {
         int iTime = iDay * 86400 + iHour * 3600 + iMin * 60 + 1;
 
         long lFactoryCalculation = Mathf.RoundToInt((oRobotFactory.fProduction1Factor * oRobotFactory.aTierBonuses[oRobotFactory.iBuildingTier - 1]));
-        int i = Mathf.FloorToInt(iTime / oRobotFactory.aProductivityBonuses[oRobotFactory.iProductivityTier]);
+        int i = Mathf.FloorToInt(iTime / oRobotFactory.aProductivityBonuses[oRobotFactory.iProductivityTier - 1]);
         iUnassignedRobots = iUnassignedRobots + (lFactoryCalculation * i);
         CheckRobots();
         sSummary = "The Robot Factory made " + (lFactoryCalculation * i).ToString("n0") + " robots! \r\n";
 
         long lPowerPlantCalculation = Mathf.RoundToInt((oPowerPlant.fProduction1Factor * oPowerPlant.aTierBonuses[oPowerPlant.iBuildingTier - 1]));
-        int j = Mathf.FloorToInt(iTime / oPowerPlant.aProductivityBonuses[oPowerPlant.iProductivityTier]);
+        int j = Mathf.FloorToInt(iTime / oPowerPlant.aProductivityBonuses[oPowerPlant.iProductivityTier - 1]);
         iPowerSupply = iPowerSupply + (lPowerPlantCalculation * j);
         CheckPower();
         sSummary = sSummary + "The Power Plant generated " + (lPowerPlantCalculation * j).ToString("n0") + " power! \r\n";
 
         long lManufacturingCalculation = Mathf.RoundToInt((oManufacturing.fProduction1Factor * oManufacturing.aTierBonuses[oManufacturing.iBuildingTier - 1]));
-        int k = Mathf.FloorToInt(iTime / oManufacturing.aProductivityBonuses[oManufacturing.iProductivityTier]);
+        int k = Mathf.FloorToInt(iTime / oManufacturing.aProductivityBonuses[oManufacturing.iProductivityTier - 1]);
         iMoney = iMoney + (lManufacturingCalculation * k);
         CheckMoney();
         sSummary = sSummary + "The Manufacturing Plant made " + (lManufacturingCalculation * k).ToString("n0") + " money! \r\n";
@@ -3312,12 +3312,12 @@ public class GameManager : MonoBehaviour {
         }
         // Cycles are counted even for an unstaffed call center, but its output was set to 0 above,
         // so it adds nothing.
-        int l = Mathf.FloorToInt(iTime / oCallCenter.aProductivityBonuses[oCallCenter.iProductivityTier]);
+        int l = Mathf.FloorToInt(iTime / oCallCenter.aProductivityBonuses[oCallCenter.iProductivityTier - 1]);
         iMoney = iMoney + (lCallCenterCalculation * l);
         CheckMoney();
         sSummary = sSummary + "The Call Center made " + (lCallCenterCalculation * l).ToString("n0") + " money! \r\n";
 
-        int m = Mathf.FloorToInt(iTime / oInterWebs.aProductivityBonuses[oInterWebs.iProductivityTier]);
+        int m = Mathf.FloorToInt(iTime / oInterWebs.aProductivityBonuses[oInterWebs.iProductivityTier - 1]);
         long lInterWebsCalc;
         long lInterWebsCalc1;
         if (oInterWebs.iRobotsAssigned > 0)
@@ -3336,7 +3336,7 @@ public class GameManager : MonoBehaviour {
         CheckMoney();
         sSummary = sSummary + "The Interwebs made " + (lInterWebsCalc * m).ToString("n0") + " money and " + (lInterWebsCalc1 * m).ToString("n0") + " robots! \r\n";
 
-        int n = Mathf.FloorToInt(iTime / o3DPrinting.aProductivityBonuses[o3DPrinting.iProductivityTier]);
+        int n = Mathf.FloorToInt(iTime / o3DPrinting.aProductivityBonuses[o3DPrinting.iProductivityTier - 1]);
         long l3dCalc;
         long l3dCalc1;
         if (o3DPrinting.iRobotsAssigned > 0)
@@ -3355,7 +3355,7 @@ public class GameManager : MonoBehaviour {
 
 
 
-        int o = Mathf.FloorToInt(iTime / oAltEnergy.aProductivityBonuses[oAltEnergy.iProductivityTier]);
+        int o = Mathf.FloorToInt(iTime / oAltEnergy.aProductivityBonuses[oAltEnergy.iProductivityTier - 1]);
         long lAltEnergyCalc;
         long lAltEnergyCalc1;
         if (oAltEnergy.iRobotsAssigned > 0)
@@ -3376,7 +3376,7 @@ public class GameManager : MonoBehaviour {
 
 
 
-        int p = Mathf.FloorToInt(iTime / oAIResearch.aProductivityBonuses[oAIResearch.iBuildingTier]);
+        int p = Mathf.FloorToInt(iTime / oAIResearch.aProductivityBonuses[oAIResearch.iProductivityTier - 1]);
 
         if (oAIResearch.iRobotsAssigned > 0)
         {
@@ -3392,7 +3392,7 @@ public class GameManager : MonoBehaviour {
             sSummary = sSummary + "Pretty sure the AI research progressed along nicely\r\n";
         }
 
-        int r = Mathf.FloorToInt(iTime / oOutSourcing.aProductivityBonuses[oOutSourcing.iProductivityTier]);
+        int r = Mathf.FloorToInt(iTime / oOutSourcing.aProductivityBonuses[oOutSourcing.iProductivityTier - 1]);
         if (oOutSourcing.iRobotsAssigned > 0)
         {
             // Outsourcing runs a single cycle offline, whatever the time away; the summary line
