@@ -18,8 +18,9 @@ public class Game : IDisposable
     public Scene oScene;
     public readonly string sPrefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
 
-    // What the stand-ins write for the page and the speakers.
+    // What the stand-ins write for the page and the speakers, and the game's logs.
     public StringWriter swOut = new StringWriter();
+    public StringWriter swLog = new StringWriter();
 
     private readonly TextWriter twOut = Console.Out;
     private readonly TextWriter twError = Console.Error;
@@ -28,7 +29,7 @@ public class Game : IDisposable
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Console.SetOut(swOut);
-        Console.SetError(TextWriter.Null);
+        Console.SetError(swLog);
         Start();
     }
 
@@ -62,12 +63,34 @@ public class Game : IDisposable
         Start();
     }
 
+    public string Command(string sCommand)
+    {
+        return Program.Command(oScene, sCommand);
+    }
+
+    /// <summary>
+    /// Commands that must each be carried out.
+    /// </summary>
     public void Do(params string[] aCommands)
     {
         foreach (string sCommand in aCommands)
         {
-            Assert.Equal(string.Empty, Program.Command(oScene, sCommand));
+            Assert.Equal(string.Empty, Command(sCommand));
         }
+    }
+
+    /// <summary>
+    /// Summons with every robot unassigned, so that the roll always picks the unassigned robots'
+    /// demigod (DG-R-, a money bonus), then closes the popup and the map it opens.
+    /// </summary>
+    public void Summon(long lRobots)
+    {
+        foreach (Building oBuilding in oGame.aBuildings)
+        {
+            oBuilding.iRobotsAssigned = 0;
+        }
+        oGame.iUnassignedRobots = lRobots;
+        Do("GetAIPopup", "SummonAIGod", "CloseAIPopup", "CloseMap");
     }
 
     public string Screen

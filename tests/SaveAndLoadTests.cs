@@ -1,27 +1,38 @@
 using UnityEngine;
 using Xunit;
 
-public class GameTests
-{
-    [Fact]
-    public void NewGame()
-    {
-        using Game oPlay = new Game();
-        Assert.NotNull(oPlay.Line("CloseWelcomePopup"));
-        oPlay.Do("wait 2");
-        Assert.Equal("Text tDisplayRobots: 15", oPlay.Line("tDisplayRobots"));
-        Assert.Equal("Text tDisplayPower: 1,000", oPlay.Line("tDisplayPower"));
-        Assert.Equal("Text tDisplayMoney: 15", oPlay.Line("tDisplayMoney"));
-        oPlay.Do("CloseWelcomePopup");
-        Assert.Null(oPlay.Line("CloseWelcomePopup"));
-        Assert.NotNull(oPlay.Line("CloseTipsPopup"));
-        oPlay.Do("CloseTipsPopup");
-        Assert.Null(oPlay.Line("CloseTipsPopup"));
-    }
-}
-
 public class SaveAndLoadTests
 {
+    [Fact]
+    public void SaveAndLoad()
+    {
+        using Game oPlay = new Game();
+        oPlay.Do("CloseWelcomePopup", "CloseTipsPopup");
+        oPlay.Summon(600);
+        oPlay.Do("GetFactory", "PurchaseBuildingTier", "AddRobots", "ClosePopup", "SaveGame");
+        oPlay.Restart();
+
+        Assert.StartsWith("Text tOfflineResults: The Robot Factory made ", oPlay.Line("tOfflineResults"));
+        GameManager oGame = oPlay.oGame;
+        Assert.Equal(2000000 - 10, oGame.iMoney);
+        Assert.Equal(14, oGame.iUnassignedRobots);
+        Assert.Equal(6, oGame.oRobotFactory.iRobotsAssigned);
+        Assert.Equal(2, oGame.oRobotFactory.iBuildingTier);
+        Assert.Equal(1, oPlay.Field<int>("iMoon"));
+        oPlay.Do("CloseWelcomeBackPopup", "OpenDGCollection");
+        Assert.NotNull(oPlay.Line("DGPlate18"));
+    }
+
+    [Fact]
+    public void ClearSavedGame()
+    {
+        using Game oPlay = new Game();
+        oPlay.Do("CloseWelcomePopup", "CloseTipsPopup", "SaveGame", "ClickOptions", "ClearSavedGame");
+        oPlay.Restart();
+        Assert.NotNull(oPlay.Line("CloseWelcomePopup"));
+        Assert.Null(oPlay.Line("CloseWelcomeBackPopup"));
+    }
+
     [Fact]
     public void OfflineEarningsUseEachBuildingsOwnCycle()
     {
