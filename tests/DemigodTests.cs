@@ -17,11 +17,7 @@ public class DemigodTests
         oPlay.Do("CloseAIPopup");
 
         // All 600 robots unassigned: tier 2, and the unassigned robots' demigod.
-        foreach (Building oBuilding in oGame.aBuildings)
-        {
-            oBuilding.iRobotsAssigned = 0;
-        }
-        oGame.iUnassignedRobots = 600;
+        oPlay.UnassignAll(600);
         oPlay.Do("GetAIPopup");
         Assert.Equal("Text tNextAITier: Next Tier at 1,000 Total Robots", oPlay.Line("tNextAITier"));
         Assert.Equal("Image imgDGTier: none, fill 0.78", oPlay.Line("imgDGTier"));
@@ -66,7 +62,7 @@ public class DemigodTests
         Assert.Null(oPlay.Line("oMap1/Moon1/tMoonName"));
 
         // The map opens on the page of the current moon, index 30.
-        typeof(GameManager).GetField("iMoon", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(oPlay.oGame, 30);
+        oPlay.SetField("iMoon", 30);
         oPlay.Do("CloseMap", "OpenMap");
         Assert.Equal("Text tMapName: 3 of 5 /  / Norse Group", oPlay.Line("tMapName"));
         Assert.Equal("Image oMap3/Moon31/MoonBackground: Moons/NorseCurrent, fill 1", oPlay.Line("oMap3/Moon31/MoonBackground"));

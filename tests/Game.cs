@@ -80,16 +80,24 @@ public class Game : IDisposable
     }
 
     /// <summary>
-    /// Summons with every robot unassigned, so that the roll always picks the unassigned robots'
-    /// demigod (DG-R-, a money bonus), then closes the popup and the map it opens.
+    /// Leaves every robot unassigned, so that a summon's roll always picks the unassigned robots'
+    /// demigod (DG-R-, a money bonus).
     /// </summary>
-    public void Summon(long lRobots)
+    public void UnassignAll(long lRobots)
     {
         foreach (Building oBuilding in oGame.aBuildings)
         {
             oBuilding.iRobotsAssigned = 0;
         }
         oGame.iUnassignedRobots = lRobots;
+    }
+
+    /// <summary>
+    /// Summons the unassigned robots' demigod, then closes the popup and the map it opens.
+    /// </summary>
+    public void Summon(long lRobots)
+    {
+        UnassignAll(lRobots);
         Do("GetAIPopup", "SummonAIGod", "CloseAIPopup", "CloseMap");
     }
 
@@ -109,7 +117,17 @@ public class Game : IDisposable
 
     public T Field<T>(string sName)
     {
-        return (T)typeof(GameManager).GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oGame);
+        return (T)PrivateField(sName).GetValue(oGame);
+    }
+
+    public void SetField(string sName, object oValue)
+    {
+        PrivateField(sName).SetValue(oGame, oValue);
+    }
+
+    private static FieldInfo PrivateField(string sName)
+    {
+        return typeof(GameManager).GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic);
     }
 
     public void Dispose()

@@ -45,7 +45,7 @@ namespace UnityEngine
         /// </summary>
         public static void Begin()
         {
-            List<MonoBehaviour> aBehaviours = aObjects.SelectMany(o => o.aComponents.OfType<MonoBehaviour>()).ToList();
+            List<MonoBehaviour> aBehaviours = Behaviours().ToList();
             foreach (MonoBehaviour oBehaviour in aBehaviours)
             {
                 Call(oBehaviour, "Awake");
@@ -112,8 +112,7 @@ namespace UnityEngine
             }
             if (!aReceivers.TryGetValue(sMethod, out List<MonoBehaviour> aFound))
             {
-                aFound = aObjects.SelectMany(o => o.aComponents.OfType<MonoBehaviour>())
-                    .Where(b => FindMethod(b.GetType(), sMethod, false) != null).ToList();
+                aFound = Behaviours().Where(b => FindMethod(b.GetType(), sMethod, false) != null).ToList();
                 aReceivers[sMethod] = aFound;
             }
             foreach (MonoBehaviour oBehaviour in aFound)
@@ -124,6 +123,11 @@ namespace UnityEngine
                     Call(oBehaviour, sMethod);
                 }
             }
+        }
+
+        private static IEnumerable<MonoBehaviour> Behaviours()
+        {
+            return aObjects.SelectMany(o => o.aComponents.OfType<MonoBehaviour>());
         }
 
         private static void Call(MonoBehaviour oBehaviour, string sMethod)
