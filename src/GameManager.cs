@@ -1632,13 +1632,8 @@ public class GameManager : MonoBehaviour {
         long lRobotsNeeded;
         if (oActiveBuilding.iProductivityTier < 10)
         {
-            // The robots still needed to pass the next threshold. If the building sits exactly on
-            // the threshold, the full threshold amount is offered instead of 0.
-            lRobotsNeeded = (int)oActiveBuilding.aProductivityTiers[oActiveBuilding.iProductivityTier] - oActiveBuilding.iRobotsAssigned;
-            if (lRobotsNeeded == 0)
-            {
-                lRobotsNeeded = (int)oActiveBuilding.aProductivityTiers[oActiveBuilding.iProductivityTier];
-            }
+            // The robots still needed to pass the next threshold.
+            lRobotsNeeded = (int)oActiveBuilding.aProductivityTiers[oActiveBuilding.iProductivityTier] - oActiveBuilding.iRobotsAssigned + 1;
         }
         else
         {
@@ -2014,21 +2009,17 @@ public class GameManager : MonoBehaviour {
     public void AddMaxRobots()
     {
         oAudioManager.playButton1();
-        long lRobotsNeeded = (int)oActiveBuilding.aProductivityTiers[oActiveBuilding.iProductivityTier] - oActiveBuilding.iRobotsAssigned;
+        long lRobotsNeeded = (int)oActiveBuilding.aProductivityTiers[oActiveBuilding.iProductivityTier] - oActiveBuilding.iRobotsAssigned + 1;
         Debug.Log("iNeededBots = " + lRobotsNeeded);
-        if (lRobotsNeeded == 0)
-        {
-            lRobotsNeeded = (int)oActiveBuilding.aProductivityTiers[oActiveBuilding.iProductivityTier];
-        }
         oActiveBuilding.iRobotsAssigned = oActiveBuilding.iRobotsAssigned + lRobotsNeeded;
         if (oActiveBuilding == oAltEnergy)
         {
             Debug.Log("alt energy, use " + lRobotsNeeded + " gone native");
-            iGoneNativeRobots = Mathf.RoundToInt(iGoneNativeRobots - lRobotsNeeded);
+            iGoneNativeRobots = iGoneNativeRobots - lRobotsNeeded;
         }
         else
         {
-            iUnassignedRobots = Mathf.RoundToInt(iUnassignedRobots - lRobotsNeeded);
+            iUnassignedRobots = iUnassignedRobots - lRobotsNeeded;
         }
         // The productivity tier is bumped directly instead of recomputed by
         // UpdateProductivityTier.
@@ -2616,8 +2607,8 @@ public class GameManager : MonoBehaviour {
             // cost of 100 becomes 85. Repeated summons compound on the already reduced costs.
             oRobotFactory.fTierCostBonus = 0.1f + f / 100f;
             Debug.Log(sAIResult + oAIGod.iAITier * 1000 + ": Tier Cost reduced " + (0.1f + f / 100f) + "%");
-            sThisAIBonus = ": Factory Cost reduced " + (oRobotFactory.fTierCostBonus * 100).ToString("n2") + "%";
-            sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + sThisAIBonus + "\r\n";
+            sThisAIBonus = "Factory Cost reduced " + (oRobotFactory.fTierCostBonus * 100).ToString("n2") + "%";
+            sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oRobotFactory.aTierCosts.Length; i++)
             {
                 oRobotFactory.aTierCosts[i] = oRobotFactory.aTierCosts[i] * (1 - oRobotFactory.fTierCostBonus);
@@ -2997,7 +2988,7 @@ public class GameManager : MonoBehaviour {
         long lMoneyBonus = oAIGod.iAITier * 1000000;
         Debug.Log(sAIResult + oAIGod.iAITier * 1000000 + ": Starting Money bonus of " + lMoneyBonus);
         sThisAIBonus = "Starting Money bonus of " + lMoneyBonus.ToString("n0");
-        sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000000 + ": " + sThisAIBonus + "\r\n";
+        sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
         iMoney = lMoneyBonus;
     }
 
@@ -3012,7 +3003,7 @@ public class GameManager : MonoBehaviour {
         bCollectedDG[19] = true;
         long lPowerBonus = oAIGod.iAITier * 1000000;
         sThisAIBonus = "Starting Power bonus of " + lPowerBonus.ToString("n0");
-        sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000000 + ": " + sThisAIBonus + "\r\n";
+        sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
         // Replaces InitGame's starting power of 1000 with one million per demigod tier.
         iPowerSupply = lPowerBonus;
 
@@ -3268,6 +3259,7 @@ public class GameManager : MonoBehaviour {
             // When the day differs, hours wrap across midnight. A save at 22 read at 3 gives 2 + 3
             // = 5 hours.
             iHour = (24 - iHourSave) + iHourNow;
+            iDay = iDay - 1;
         }
 
         if (iHourNow == iHourSave)
@@ -3277,6 +3269,7 @@ public class GameManager : MonoBehaviour {
         else
         {
             iMin = iMinuteNow + (60 - iMinuteSave);
+            iHour = iHour - 1;
         }
 
         // The elapsed time in seconds, plus one so it is never 0. Seconds are saved but not read
@@ -3347,9 +3340,11 @@ public class GameManager : MonoBehaviour {
         else
         {
             l3dCalc = 0;
+            l3dCalc1 = 0;
         }
         iUnassignedRobots = iUnassignedRobots + (l3dCalc * n);
         CheckRobots();
+        iGoneNativeRobots = iGoneNativeRobots + (l3dCalc1 * n);
         CheckNative();
         sSummary = sSummary + "The 3D Printing Plant made " + (l3dCalc * n).ToString("n0") + " robots! \r\n";
 

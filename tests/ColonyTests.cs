@@ -115,9 +115,11 @@ public class ColonyTests
         Assert.Equal(5, oFactory.iRobotsAssigned);
         Assert.Equal(15, oGame.iUnassignedRobots);
 
-        // Five more pass the first threshold of 10: the second tier cycles in 10 s, not 11.
-        oPlay.Do("AddMaxRobots", "wait 1");
-        Assert.Equal(10, oFactory.iRobotsAssigned);
+        // Six more pass the first threshold of 10: the second tier cycles in 10 s, not 11, and
+        // keeps that past the power drain at 30 s.
+        Assert.Equal("Text bPopupAddMaxRobots/Label: Add 6 Robots for next productivity boost", oPlay.Line("bPopupAddMaxRobots/Label"));
+        oPlay.Do("AddMaxRobots", "wait 31");
+        Assert.Equal(11, oFactory.iRobotsAssigned);
         Assert.Equal(2, oFactory.iProductivityTier);
         Assert.Equal("Text tDisplayTime: 10", oPlay.Line("tDisplayTime"));
         oPlay.Do("ClosePopup");
@@ -131,10 +133,16 @@ public class ColonyTests
         Assert.EndsWith("not clickable", oPlay.Line("bPopupAddRobots"));
         Assert.EndsWith("not clickable", oPlay.Line("bPopupAddMaxRobots"));
         oGame.iGoneNativeRobots = 1;
+        long lRobots = oGame.iUnassignedRobots;
         oPlay.Do("wait 1", "AddRobots");
         Assert.Equal(1, oGame.oAltEnergy.iRobotsAssigned);
         Assert.Equal(0, oGame.iGoneNativeRobots);
-        Assert.Equal(10, oGame.iUnassignedRobots);
+        Assert.Equal(lRobots, oGame.iUnassignedRobots);
+
+        // A pool past the range of an int.
+        oGame.iGoneNativeRobots = 3000000000;
+        oPlay.Do("wait 1", "AddMaxRobots");
+        Assert.Equal(3000000000 - 50, oGame.iGoneNativeRobots);
     }
 
     [Fact]

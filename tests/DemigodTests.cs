@@ -24,6 +24,7 @@ public class DemigodTests
         oPlay.Do("SummonAIGod");
         Assert.Equal("Text cDGPopup/tDGResults: You've summoned DG-R-2000 /  / Starting Money bonus of 2,000,000 /  / "
             + "You blast off to activate the colony on the next moon of Saturn, S/2009 S 1", oPlay.Line("cDGPopup/tDGResults"));
+        Assert.Equal("DG-R-2000: Starting Money bonus of 2,000,000\r\n", oGame.tAIBonuses.text);
         Assert.Equal(2000000, oGame.iMoney);
         Assert.Equal(15, oGame.iUnassignedRobots);
         Assert.Equal(5, oGame.oRobotFactory.iRobotsAssigned);

@@ -43,18 +43,22 @@ public class SaveAndLoadTests
         {
             oPlay.Do("IncreaseRobotIncrement");
         }
+        oPlay.oGame.o3DPrinting.iRobotsAssigned = 10;
+        oPlay.oGame.iPowerSupply = 10000000;
         oPlay.Do("AddRobots", "ClosePopup", "SaveGame");
         Assert.Equal(10, oPlay.oGame.oRobotFactory.iProductivityTier);
 
-        // Two minutes back within the same hour, as the method counts them.
-        System.DateTime dtNow = System.DateTime.Now;
-        PlayerPrefs.SetInt("iMonth", dtNow.Month);
-        PlayerPrefs.SetInt("iDay", dtNow.Day);
-        PlayerPrefs.SetInt("iHour", dtNow.Hour);
-        PlayerPrefs.SetInt("iMinute", dtNow.Minute - 2);
+        // 70 minutes back, across the hour.
+        System.DateTime dtSave = System.DateTime.Now.AddMinutes(-70);
+        PlayerPrefs.SetInt("iMonth", dtSave.Month);
+        PlayerPrefs.SetInt("iDay", dtSave.Day);
+        PlayerPrefs.SetInt("iHour", dtSave.Hour);
+        PlayerPrefs.SetInt("iMinute", dtSave.Minute);
         oPlay.Restart();
 
-        // 2 minutes and 1 second at the tier-10 cycle of 2 seconds is 60 cycles of 20 robots.
-        Assert.StartsWith("Text tOfflineResults: The Robot Factory made 1,200 robots!", oPlay.Line("tOfflineResults"));
+        // 4,201 seconds at the tier-10 cycle of 2 seconds is 2,100 cycles of 20 robots; 3D
+        // Printing's 14 cycles of 300 seconds leave 164 native robots each.
+        Assert.StartsWith("Text tOfflineResults: The Robot Factory made 42,000 robots!", oPlay.Line("tOfflineResults"));
+        Assert.Equal(14 * 164, oPlay.oGame.iGoneNativeRobots);
     }
 }
