@@ -13,6 +13,12 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
+    // The colours that the game gives its texts, by name.
+    private static readonly Dictionary<Color, string> aColourNames = new Dictionary<Color, string>
+    {
+        { Color.red, "red" }, { Color.green, "green" }, { Color.blue, "blue" }
+    };
+
     private const string sHelp = "Type a button's method name (as listed in brackets), wait SECONDS, send OBJECT METHOD [ARG], point X Y, or quit.";
 
     public static void Main()
@@ -121,21 +127,24 @@ public static class Program
         Text tText = oObject.GetComponent<Text>();
         Image imgImage = oObject.GetComponent<Image>();
         Button buttButton = oObject.GetComponent<Button>();
+        float fAngle = oObject.transform.eulerAngles.z;
+        string sAngle = fAngle == 0 ? string.Empty : ", angle " + fAngle.ToString("0.##", CultureInfo.InvariantCulture);
         if (tText != null && tText.enabled)
         {
-            aLines.Add("Text " + sName + ": " + tText.text.Replace("\r\n", " / ").Replace("\n", " / "));
+            aLines.Add("Text " + sName + ": " + tText.text.Replace("\r\n", " / ").Replace("\n", " / ")
+                + (aColourNames.TryGetValue(tText.color, out string sColour) ? ", in " + sColour : string.Empty) + sAngle);
         }
         if (buttButton != null)
         {
             // A button's own image is shown on its line, and only when it holds art.
             string sMethod = oScene.aButtons.First(o => o.Value == buttButton).Key;
             aLines.Add("Button " + sName + " [" + sMethod + "]: " + (buttButton.interactable ? "clickable" : "not clickable")
-                + (imgImage.sprite == null ? string.Empty : ", " + imgImage.sprite.name));
+                + (imgImage.sprite == null ? string.Empty : ", " + imgImage.sprite.name) + sAngle);
         }
         else if (imgImage != null && imgImage.enabled)
         {
             aLines.Add("Image " + sName + ": " + (imgImage.sprite == null ? "none" : imgImage.sprite.name)
-                + ", fill " + imgImage.fillAmount.ToString("0.##", CultureInfo.InvariantCulture));
+                + ", fill " + imgImage.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) + sAngle);
         }
         foreach (Transform oChild in oObject.transform)
         {

@@ -86,7 +86,7 @@ public class ColonyTests
         Assert.Equal("Text tDisplayNextTierRequirement: Requires: 10", oPlay.Line("tDisplayNextTierRequirement"));
         Assert.Equal("Text tDisplayNextTierBonus: Bonus: 50% increase", oPlay.Line("tDisplayNextTierBonus"));
         Assert.Equal("Image imgGauge: none, fill 0.1", oPlay.Line("imgGauge"));
-        Assert.Equal(75f, oPlay.oGame.imgNeedle.transform.eulerAngles.z);
+        Assert.Equal("Image imgNeedle: none, fill 1, angle 75", oPlay.Line("imgNeedle"));
         oPlay.Do("ClosePopup");
         Assert.Null(oPlay.Line("tDisplayBuildingName"));
     }

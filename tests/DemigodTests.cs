@@ -54,7 +54,7 @@ public class DemigodTests
         Assert.Equal("Text oMap1/Moon1/tMoonName: Calypso", oPlay.Line("oMap1/Moon1/tMoonName"));
         Assert.Equal("Image oMap1/Moon1/DGImage: DG-R icon, fill 1", oPlay.Line("oMap1/Moon1/DGImage"));
         Assert.Equal("Image oMap1/Moon2/MoonBackground: Moons/IcyCurrent, fill 1", oPlay.Line("oMap1/Moon2/MoonBackground"));
-        Assert.Equal(Color.green, Engine.aObjects.Find(o => o.name == "Moon2").GetComponentInChildren<UnityEngine.UI.Text>().color);
+        Assert.Equal("Text oMap1/Moon2/tMoonName: S/2009 S 1, in green", oPlay.Line("oMap1/Moon2/tMoonName"));
         Assert.Null(oPlay.Line("oMap1/Moon3/DGImage"));
 
         oPlay.Do("NextMap", "NextMap", "NextMap", "NextMap", "NextMap");

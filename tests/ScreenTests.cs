@@ -13,13 +13,19 @@ public class ScreenTests
         oPlay.Do("CloseWelcomePopup", "CloseTipsPopup", "ClickOptions", "MuteMe");
         Assert.Equal(0f, AudioListener.volume);
         Assert.Equal("Text buttMute/Label: Sound On", oPlay.Line("buttMute/Label"));
+        // Nothing is heard while muted.
+        oPlay.swOut.GetStringBuilder().Clear();
+        oPlay.Do("ClickCloseOptions", "ClickOptions");
+        Assert.DoesNotContain("sound:", oPlay.swOut.ToString());
         oPlay.Do("MuteMe");
         Assert.Equal(1f, AudioListener.volume);
         Assert.Equal("Text buttMute/Label: Sound Off", oPlay.Line("buttMute/Label"));
         Assert.EndsWith("sound: Ambient" + System.Environment.NewLine, oPlay.swOut.ToString());
 
         oPlay.Do("MuteMe", "SaveGame");
+        oPlay.swOut.GetStringBuilder().Clear();
         oPlay.Restart();
+        Assert.DoesNotContain("sound:", oPlay.swOut.ToString());
         Assert.Equal(0f, AudioListener.volume);
         Assert.True(oPlay.oScene.oAudioManager.bMute);
         Assert.Equal("Sound On", oPlay.oScene.oAudioManager.buttMute.GetComponentInChildren<UnityEngine.UI.Text>().text);

@@ -1,6 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine): art, sound and canvases. There is no art, sound device
 // or renderer here, so sprites and clips are blank and named only, and a sound that plays writes its
-// clip's name to standard output.
+// clip's name to standard output, unless the listener is muted.
 using System;
 
 namespace UnityEngine
@@ -19,6 +19,11 @@ namespace UnityEngine
 
         public void Play()
         {
+            // A source plays silently while the listener's volume is 0.
+            if (AudioListener.volume == 0f)
+            {
+                return;
+            }
             Console.WriteLine("sound: " + (clip == null ? "none" : clip.name));
         }
     }
