@@ -893,6 +893,7 @@ public class GameManager : MonoBehaviour {
                 iUnassignedRobots = 0;
                 iPowerSupply = 0;
                 SubtractByBuilding(lBotsThatWillGoNative);
+                iGoneNativeRobots = iGoneNativeRobots + (iAssignedRobots - GetTotalAssignedRobots());
             }
         }
         // Losing robots can drop a building below a productivity threshold, so the tiers are
@@ -1250,9 +1251,8 @@ public class GameManager : MonoBehaviour {
         if (j > 0)
         {
             SubtractByBuilding(j);
-            // The full requested j is counted as native even when SubtractByBuilding could remove
-            // fewer because of its keep-one rule.
-            iGoneNativeRobots = iGoneNativeRobots + j;
+            // Only the robots that left count as native; the keep-one rule can let fewer than j go.
+            iGoneNativeRobots = iGoneNativeRobots + (iAssignedRobots - GetTotalAssignedRobots());
         }
         CheckNative();
     }
@@ -2446,7 +2446,7 @@ public class GameManager : MonoBehaviour {
                     {
                         img[j].sprite = Resources.Load<Sprite>("Moons/IcyCurrent");
                     }
-                    else if (img[j].name == "MoonBackground" && iMoonDG[i] == 0)
+                    else if (img[j].name == "MoonBackground" && iMoonDG[i] != 0)
                     {
                         img[j].sprite = Resources.Load<Sprite>("Moons/IcyControlled");
                     }
@@ -2461,7 +2461,7 @@ public class GameManager : MonoBehaviour {
                     {
                         img[j].sprite = Resources.Load<Sprite>("Moons/InuitCurrent");
                     }
-                    else if (img[j].name == "MoonBackground" && iMoonDG[i] == 0)
+                    else if (img[j].name == "MoonBackground" && iMoonDG[i] != 0)
                     {
                         img[j].sprite = Resources.Load<Sprite>("Moons/InuitControlled");
                     }
@@ -2476,7 +2476,7 @@ public class GameManager : MonoBehaviour {
                     {
                         img[j].sprite = Resources.Load<Sprite>("Moons/NorseCurrent");
                     }
-                    else if (img[j].name == "MoonBackground" && iMoonDG[i] == 0)
+                    else if (img[j].name == "MoonBackground" && iMoonDG[i] != 0)
                     {
                         img[j].sprite = Resources.Load<Sprite>("Moons/NorseControlled");
                     }
@@ -2491,7 +2491,7 @@ public class GameManager : MonoBehaviour {
                     {
                         img[j].sprite = Resources.Load<Sprite>("Moons/GallicCurrent");
                     }
-                    else if (img[j].name == "MoonBackground" && iMoonDG[i] == 0)
+                    else if (img[j].name == "MoonBackground" && iMoonDG[i] != 0)
                     {
                         img[j].sprite = Resources.Load<Sprite>("Moons/GallicControlled");
                     }
@@ -2506,7 +2506,7 @@ public class GameManager : MonoBehaviour {
                     {
                         img[j].sprite = Resources.Load<Sprite>("Moons/LargeIcyCurrent");
                     }
-                    else if (img[j].name == "MoonBackground" && iMoonDG[i] == 0)
+                    else if (img[j].name == "MoonBackground" && iMoonDG[i] != 0)
                     {
                         img[j].sprite = Resources.Load<Sprite>("Moons/LargeIcyControlled");
                     }
@@ -2521,7 +2521,7 @@ public class GameManager : MonoBehaviour {
                     {
                         img[j].sprite = Resources.Load<Sprite>("Moons/TitanCurrent");
                     }
-                    else if (img[j].name == "MoonBackground" && iMoonDG[i] == 0)
+                    else if (img[j].name == "MoonBackground" && iMoonDG[i] != 0)
                     {
                         img[j].sprite = Resources.Load<Sprite>("Moons/TitanControlled");
                     }

@@ -4,9 +4,6 @@ public class ToolTipScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// GUI calls are only valid inside OnGUI, so this direct call from Start is outside the GUI
-		// event.
-		OnGUI ();
 	}
 	
 	// Update is called once per frame

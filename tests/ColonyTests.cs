@@ -61,14 +61,14 @@ public class ColonyTests
         Assert.Equal(10, oGame.iGoneNativeRobots);
         Assert.Equal(0, oGame.iPowerSupply);
 
-        // Short by 8 with 3 unassigned: 5 more come from the factory, then manufacturing, each
-        // keeping one.
+        // Short by 8 with 3 unassigned: 5 more go native from the factory, then manufacturing,
+        // each keeping one.
         oPlay.Do("wait 29");
         oGame.iUnassignedRobots = 3;
         oGame.iPowerSupply = 10;
         oPlay.Do("wait 1");
         Assert.Equal(0, oGame.iUnassignedRobots);
-        Assert.Equal(13, oGame.iGoneNativeRobots);
+        Assert.Equal(18, oGame.iGoneNativeRobots);
         Assert.Equal(1, oGame.oRobotFactory.iRobotsAssigned);
         Assert.Equal(4, oGame.oManufacturing.iRobotsAssigned);
         Assert.Equal(5, oGame.oPowerPlant.iRobotsAssigned);

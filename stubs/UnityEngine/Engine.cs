@@ -84,7 +84,9 @@ namespace UnityEngine
         {
             GUI.aControls.Clear();
             GUI.tooltip = string.Empty;
+            GUI.bInOnGUI = true;
             CallAll("OnGUI");
+            GUI.bInOnGUI = false;
         }
 
         /// <summary>
