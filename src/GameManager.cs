@@ -671,7 +671,7 @@ public class GameManager : MonoBehaviour {
     private void UpdateRocketProgress()
     {
         // Shows the current moon counted from 1. On moon index 0 of 62 it reads "1/62".
-        float f = ((float)(iMoon + 1) / (float)oMoon.aMoons.Length);
+        float f = (float)(iMoon + 1) / oMoon.aMoons.Length;
         imgMapProgress.fillAmount = f;
         tMap.text = (iMoon + 1) + "/" + oMoon.aMoons.Length;
     }
@@ -796,7 +796,7 @@ public class GameManager : MonoBehaviour {
         if (oAIGod.iAITier == 0)
         {
             // Before any tier is reached, progress is measured against the tier-1 cost.
-            float f = (float)lAllRobots / (float)oAIGod.aAITierCosts[1];
+            float f = (float)lAllRobots / oAIGod.aAITierCosts[1];
             fDGProgress = f;
             tDGTier.text = string.Empty + 1;
         }
@@ -804,7 +804,7 @@ public class GameManager : MonoBehaviour {
         {
             // Progress compares all robots with the next tier's cost. It can exceed 1 before
             // GetAITier runs again.
-            float f = (float)lAllRobots / (float)oAIGod.aAITierCosts[oAIGod.iAITier + 1];
+            float f = (float)lAllRobots / oAIGod.aAITierCosts[oAIGod.iAITier + 1];
             fDGProgress = f;
             tDGTier.text = string.Empty + (oAIGod.iAITier + 1);
         }
@@ -1014,9 +1014,7 @@ public class GameManager : MonoBehaviour {
             }
             else
             {
-                // The cast to long happens before subtracting 1, so the building's surplus is
-                // computed in long arithmetic.
-                iRobotAmount = iRobotAmount - ((long)oOutSourcing.iRobotsAssigned - 1);
+                iRobotAmount = iRobotAmount - (oOutSourcing.iRobotsAssigned - 1);
                 oOutSourcing.iRobotsAssigned = 1;
             }
         }
@@ -1031,7 +1029,7 @@ public class GameManager : MonoBehaviour {
             }
             else
             {
-                iRobotAmount = iRobotAmount - ((long)oRobotFactory.iRobotsAssigned - 1);
+                iRobotAmount = iRobotAmount - (oRobotFactory.iRobotsAssigned - 1);
                 oRobotFactory.iRobotsAssigned = 1;
             }
         }
@@ -1046,7 +1044,7 @@ public class GameManager : MonoBehaviour {
             }
             else
             {
-                iRobotAmount = iRobotAmount - ((long)oManufacturing.iRobotsAssigned - 1);
+                iRobotAmount = iRobotAmount - (oManufacturing.iRobotsAssigned - 1);
                 oManufacturing.iRobotsAssigned = 1;
             }
         }
@@ -1061,7 +1059,7 @@ public class GameManager : MonoBehaviour {
             }
             else
             {
-                iRobotAmount = iRobotAmount - ((long)oCallCenter.iRobotsAssigned - 1);
+                iRobotAmount = iRobotAmount - (oCallCenter.iRobotsAssigned - 1);
                 oCallCenter.iRobotsAssigned = 1;
             }
         }
@@ -1076,7 +1074,7 @@ public class GameManager : MonoBehaviour {
             }
             else
             {
-                iRobotAmount = iRobotAmount - ((long)oInterWebs.iRobotsAssigned - 1);
+                iRobotAmount = iRobotAmount - (oInterWebs.iRobotsAssigned - 1);
                 oInterWebs.iRobotsAssigned = 1;
             }
         }
@@ -1091,7 +1089,7 @@ public class GameManager : MonoBehaviour {
             }
             else
             {
-                iRobotAmount = iRobotAmount - ((long)o3DPrinting.iRobotsAssigned - 1);
+                iRobotAmount = iRobotAmount - (o3DPrinting.iRobotsAssigned - 1);
                 o3DPrinting.iRobotsAssigned = 1;
             }
         }
@@ -1106,7 +1104,7 @@ public class GameManager : MonoBehaviour {
             }
             else
             {
-                iRobotAmount = iRobotAmount - ((long)oAIResearch.iRobotsAssigned - 1);
+                iRobotAmount = iRobotAmount - (oAIResearch.iRobotsAssigned - 1);
                 oAIResearch.iRobotsAssigned = 1;
             }
         }
@@ -1121,7 +1119,7 @@ public class GameManager : MonoBehaviour {
             }
             else
             {
-                iRobotAmount = iRobotAmount - ((long)oPowerPlant.iRobotsAssigned - 1);
+                iRobotAmount = iRobotAmount - (oPowerPlant.iRobotsAssigned - 1);
                 oPowerPlant.iRobotsAssigned = 1;
             }
         }
@@ -2125,8 +2123,8 @@ public class GameManager : MonoBehaviour {
             bSummonAI.interactable = false;
         }
         // This gauge empties as the tier rises: tier 0 is full and tier 9 is empty.
-        imgDGTier.fillAmount = (float)(1 - (oAIGod.iAITier / 9.0f));
-        Debug.Log("Current DG tier = " + oAIGod.iAITier + ", fill amount = " + (float)(1 - (oAIGod.iAITier / 9.0f)));
+        imgDGTier.fillAmount = 1 - (oAIGod.iAITier / 9.0f);
+        Debug.Log("Current DG tier = " + oAIGod.iAITier + ", fill amount = " + (1 - (oAIGod.iAITier / 9.0f)));
 
         if (oAIGod.iAITier < 9)
         {
@@ -3045,16 +3043,16 @@ public class GameManager : MonoBehaviour {
 
         // Large counts are saved as the value divided by 1e9 and multiplied back by 1e9 in
         // LoadGame; both sides must use the same scale.
-        float f = (float)(iUnassignedRobots / 1e9f);
+        float f = iUnassignedRobots / 1e9f;
         PlayerPrefs.SetFloat("UnassignedRobots", f);
 
-        float f1 = (float)(iPowerSupply / 1e9f);
+        float f1 = iPowerSupply / 1e9f;
         PlayerPrefs.SetFloat("Power", f1);
 
-        float f2 = (float)(iMoney / 1e9f);
+        float f2 = iMoney / 1e9f;
         PlayerPrefs.SetFloat("Money", f2);
 
-        float f3 = (float)(iGoneNativeRobots / 1e9f);
+        float f3 = iGoneNativeRobots / 1e9f;
         PlayerPrefs.SetFloat("GoneNative", f3);
 
         PlayerPrefs.SetString("sAIBonuses", sAIBonuses);
@@ -3062,7 +3060,7 @@ public class GameManager : MonoBehaviour {
 
         for (int i = 0; i < aBuildings.Length; i++)
         {
-            float f4 = (float)(aBuildings[i].iRobotsAssigned / 1e9f);
+            float f4 = aBuildings[i].iRobotsAssigned / 1e9f;
             PlayerPrefs.SetFloat("Building" + i + "AssignedBots", f4);
             PlayerPrefs.SetInt("Building" + i + "BuildingTier", aBuildings[i].iBuildingTier);
             PlayerPrefs.SetInt("Building" + i + "ProductivityTier", aBuildings[i].iProductivityTier);
@@ -3070,7 +3068,7 @@ public class GameManager : MonoBehaviour {
 
             for (int j = 0; j < aBuildings[i].aTierCosts.Length; j++)
             {
-                double f5 = (double)(aBuildings[i].aTierCosts[j] / 1e9);
+                double f5 = aBuildings[i].aTierCosts[j] / 1e9;
                 PlayerPrefs.SetFloat("Building" + i + "Tier" + j, (float)f5);
             }
             // All four per-tier arrays are looped over aTierCosts.Length, so they must have the
