@@ -190,8 +190,7 @@ public class GameManager : MonoBehaviour {
 
         //Submit kongregate stats
         oKongregateAPI.Connect();
-        string stat = "Test";
-        oKongregateAPI.Submit(stat, 1);
+        oKongregateAPI.Submit("Test", 1);
         tTestUser.text = oKongregateAPI.sUsername;
         Debug.Log("oKongregateAPI.sUsername = " + oKongregateAPI.sUsername);
 
@@ -671,8 +670,7 @@ public class GameManager : MonoBehaviour {
     private void UpdateRocketProgress()
     {
         // Shows the current moon counted from 1. On moon index 0 of 62 it reads "1/62".
-        float f = (float)(iMoon + 1) / oMoon.aMoons.Length;
-        imgMapProgress.fillAmount = f;
+        imgMapProgress.fillAmount = (float)(iMoon + 1) / oMoon.aMoons.Length;
         tMap.text = (iMoon + 1) + "/" + oMoon.aMoons.Length;
     }
 
@@ -736,13 +734,12 @@ public class GameManager : MonoBehaviour {
     {
         for (int i = 0; i < aBuildings.Length; i++)
         {
-            float f1 = aBuildings[i].iCountDown;
             // The gauge shows the elapsed fraction of the cycle. With 3 of 11 seconds left it
             // shows 1 − 3/11 ≈ 0.73.
-            float f2 = 1 - (f1 / aBuildings[i].aProductivityBonuses[aBuildings[i].iProductivityTier - 1]);
+            float fElapsed = 1 - (aBuildings[i].iCountDown / aBuildings[i].aProductivityBonuses[aBuildings[i].iProductivityTier - 1]);
             if (aBuildings[i].iRobotsAssigned > 0)
             {
-                aBuildings[i].imgBuildingRate.fillAmount = f2;
+                aBuildings[i].imgBuildingRate.fillAmount = fElapsed;
 
                 //adding 8/22 to unlock the buildings if they have at least 1 robot (when it is locked)
 
@@ -796,16 +793,14 @@ public class GameManager : MonoBehaviour {
         if (oAIGod.iAITier == 0)
         {
             // Before any tier is reached, progress is measured against the tier-1 cost.
-            float f = (float)lAllRobots / oAIGod.aAITierCosts[1];
-            fDGProgress = f;
+            fDGProgress = (float)lAllRobots / oAIGod.aAITierCosts[1];
             tDGTier.text = string.Empty + 1;
         }
         else if (oAIGod.iAITier < 9)
         {
             // Progress compares all robots with the next tier's cost. It can exceed 1 before
             // GetAITier runs again.
-            float f = (float)lAllRobots / oAIGod.aAITierCosts[oAIGod.iAITier + 1];
-            fDGProgress = f;
+            fDGProgress = (float)lAllRobots / oAIGod.aAITierCosts[oAIGod.iAITier + 1];
             tDGTier.text = string.Empty + (oAIGod.iAITier + 1);
         }
         else
@@ -916,11 +911,9 @@ public class GameManager : MonoBehaviour {
 
     private long GetAllRobots()
     {
-        long lAllRobots = 0;
         // Alt Energy is added back here so that the demigod tier counts every robot once:
         // assigned, unassigned, native and Alt Energy.
-        lAllRobots = GetTotalAssignedRobots() + iUnassignedRobots + iGoneNativeRobots + oAltEnergy.iRobotsAssigned;
-        return lAllRobots;
+        return GetTotalAssignedRobots() + iUnassignedRobots + iGoneNativeRobots + oAltEnergy.iRobotsAssigned;
     }
 
     private void SubtractEqualAmount(int iRobotsRemaining)
@@ -1223,12 +1216,10 @@ public class GameManager : MonoBehaviour {
     private void OutSourcingCalculations()
     {
         iAssignedRobots = GetTotalAssignedRobots();
-        float f1 = oOutSourcing.iBuildingTier;
         // Outsourcing loses robots in proportion to its staff, divided by the building tier, so
         // higher tiers lose fewer. For example, with 100 robots, a factor of 0.5 and tier 2,
         // ceil(100 × 0.25) = 25 robots go native.
-        float f2 = (oOutSourcing.fProduction2Factor) / f1;
-        long j = Mathf.CeilToInt((oOutSourcing.iRobotsAssigned * f2));
+        long j = Mathf.CeilToInt(oOutSourcing.iRobotsAssigned * (oOutSourcing.fProduction2Factor / oOutSourcing.iBuildingTier));
         // Money scales with staff, unlike the flat per-cycle output of the basic buildings.
         int i = Mathf.RoundToInt((oOutSourcing.iRobotsAssigned * oOutSourcing.fProduction1Factor) * oOutSourcing.aTierBonuses[oOutSourcing.iBuildingTier - 1]);
 
@@ -1616,9 +1607,8 @@ public class GameManager : MonoBehaviour {
         imageBuilding.GetComponent<Image>().sprite = oActiveBuilding.sprLargeBuilding;
         tDisplayAssignedRobots.text = oActiveBuilding.iRobotsAssigned.ToString("n0");
 
-        float f1 = oActiveBuilding.iBuildingTier;
         // The gauge fills one tenth per tier.
-        imgGauge.fillAmount = f1 / 10;
+        imgGauge.fillAmount = oActiveBuilding.iBuildingTier / 10f;
         MoveTheNeedle();
         UpdateIncrement();
         DisplayBuildingPopupButtons();
@@ -1800,23 +1790,20 @@ public class GameManager : MonoBehaviour {
         // by assigned robots, as in their calculations.
         if (oActiveBuilding == oOutSourcing || oActiveBuilding == oAIResearch)
         {
-            int i11 = Mathf.CeilToInt((oActiveBuilding.iRobotsAssigned * oActiveBuilding.fProduction1Factor) * oActiveBuilding.aTierBonuses[oActiveBuilding.iBuildingTier - 1]);
-            tDisplayRate.text = i11.ToString("n0");
+            tDisplayRate.text = Mathf.CeilToInt((oActiveBuilding.iRobotsAssigned * oActiveBuilding.fProduction1Factor) * oActiveBuilding.aTierBonuses[oActiveBuilding.iBuildingTier - 1]).ToString("n0");
         }
         else
         {
-            int i2 = Mathf.CeilToInt(oActiveBuilding.fProduction1Factor * oActiveBuilding.aTierBonuses[oActiveBuilding.iBuildingTier - 1]);
-            tDisplayRate.text = i2.ToString("n0");
+            tDisplayRate.text = Mathf.CeilToInt(oActiveBuilding.fProduction1Factor * oActiveBuilding.aTierBonuses[oActiveBuilding.iBuildingTier - 1]).ToString("n0");
         }
 
         tDisplayTime.text = string.Empty + Mathf.CeilToInt(oActiveBuilding.aProductivityBonuses[oActiveBuilding.iProductivityTier - 1]);
         DisplayPrimaryResourceIcon(oActiveBuilding, imgRate1Icon);
 
-        float f1 = oActiveBuilding.iCountDown;
-        float f2 = 1 - (f1 / oActiveBuilding.aProductivityBonuses[oActiveBuilding.iProductivityTier - 1]);
+        float fElapsed = 1 - (oActiveBuilding.iCountDown / oActiveBuilding.aProductivityBonuses[oActiveBuilding.iProductivityTier - 1]);
         if (oActiveBuilding.iRobotsAssigned > 0)
         {
-            imgRate.fillAmount = f2;
+            imgRate.fillAmount = fElapsed;
         }
         else
         {
@@ -1827,20 +1814,15 @@ public class GameManager : MonoBehaviour {
         {
             if (oActiveBuilding == oOutSourcing)
             {
-                float f11 = oActiveBuilding.iBuildingTier;
-                float f21 = (oOutSourcing.fProduction2Factor) / f11;
-                long j11 = Mathf.CeilToInt((oOutSourcing.iRobotsAssigned * f21));
-                tSecondaryRate.text = j11.ToString("n0");
+                tSecondaryRate.text = Mathf.CeilToInt(oOutSourcing.iRobotsAssigned * (oOutSourcing.fProduction2Factor / oActiveBuilding.iBuildingTier)).ToString("n0");
             }
             else if (oActiveBuilding == oAIResearch)
             {
-                long j11 = Mathf.CeilToInt((oActiveBuilding.iRobotsAssigned * oActiveBuilding.fProduction2Factor));
-                tSecondaryRate.text = j11.ToString("n0");
+                tSecondaryRate.text = Mathf.CeilToInt(oActiveBuilding.iRobotsAssigned * oActiveBuilding.fProduction2Factor).ToString("n0");
             }
             else
             {
-                int j2 = Mathf.CeilToInt(oActiveBuilding.fProduction2Factor * oActiveBuilding.aTierBonuses[oActiveBuilding.iBuildingTier - 1]);
-                tSecondaryRate.text = j2.ToString("n0");
+                tSecondaryRate.text = Mathf.CeilToInt(oActiveBuilding.fProduction2Factor * oActiveBuilding.aTierBonuses[oActiveBuilding.iBuildingTier - 1]).ToString("n0");
             }
             tSecondaryTime.text = string.Empty + Mathf.CeilToInt(oActiveBuilding.aProductivityBonuses[oActiveBuilding.iProductivityTier - 1]);
             imgRate2Icon.gameObject.SetActive(true);
@@ -1856,7 +1838,7 @@ public class GameManager : MonoBehaviour {
 
         if (oActiveBuilding.sSecondaryResource != "0" && oActiveBuilding.iRobotsAssigned > 0)
         {
-            imgSecondaryRate.fillAmount = f2;
+            imgSecondaryRate.fillAmount = fElapsed;
         }
 
         DisplayBuildingPopupButtons();
@@ -2263,8 +2245,7 @@ public class GameManager : MonoBehaviour {
 
         // The displayed demigod name is the base name followed by the tier times 1000; at tier 3
         // it ends in "3000".
-        string sTemp = sAIResult + Convert.ToString(oAIGod.iAITier * 1000);        //who they summoned
-        aMoonDG[iMoon] = sTemp;
+        aMoonDG[iMoon] = sAIResult + Convert.ToString(oAIGod.iAITier * 1000);        //who they summoned
         iMoonDG[iMoon] = iAIResult;         //contains the index 
         aMoonDGBonus[iMoon] = sThisAIBonus;
         // Coins accumulate the tier of every summon and survive GameReset, which never clears
@@ -2292,8 +2273,7 @@ public class GameManager : MonoBehaviour {
             string sTemp2 = "Instantly, the 62 Demigods vanish along with their robot follows. But they left you a gift, " + iCoins + " Coins. These will probably be worth something in the next update.";
             string sTemp3 = "You blast off back to the first moon of Saturn, " + oMoon.aMoons[0] + " to start the again.";
 
-            string sTemp = sTemp1 + "\r\n\n" + sTemp2 + "\r\n\n" + sTemp3;
-            tDGResults.text = sTemp;
+            tDGResults.text = sTemp1 + "\r\n\n" + sTemp2 + "\r\n\n" + sTemp3;
             tDGResults.color = Color.blue;
 
             GameReset();
@@ -2303,8 +2283,7 @@ public class GameManager : MonoBehaviour {
             string sTemp1 = "You've summoned " + sAIResult + Convert.ToString(oAIGod.iAITier * 1000);
             string sTemp2 = sThisAIBonus;
             string sTemp3 = "You blast off to activate the colony on the next moon of Saturn, " + oMoon.aMoons[iMoon];
-            string sTemp = sTemp1 + "\r\n\n" + sTemp2 + "\r\n\n" + sTemp3;
-            tDGResults.text = sTemp;
+            tDGResults.text = sTemp1 + "\r\n\n" + sTemp2 + "\r\n\n" + sTemp3;
         }
         // Flags the navigation map to open when the AI popup is closed.
         bShowNavMap = true;    
@@ -2625,8 +2604,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oRobotFactory.aProductivityTiers.Length; i++)
             {
-                float f1 = oRobotFactory.aProductivityTiers[i];
-                oRobotFactory.aProductivityTiers[i] = f1 * (1 - oRobotFactory.fProductivityCostBonus);
+                oRobotFactory.aProductivityTiers[i] = oRobotFactory.aProductivityTiers[i] * (1 - oRobotFactory.fProductivityCostBonus);
             }
         }
         // InitGame resets robots, power and money but leaves the per-building cost and bonus
@@ -2654,8 +2632,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oPowerPlant.aTierCosts.Length; i++)
             {
-                double f1 = oPowerPlant.aTierCosts[i];
-                oPowerPlant.aTierCosts[i] = f1 * (1 - oPowerPlant.fTierCostBonus);
+                oPowerPlant.aTierCosts[i] = oPowerPlant.aTierCosts[i] * (1 - oPowerPlant.fTierCostBonus);
             }
         }
         //or, decrease productivity jump factor
@@ -2671,8 +2648,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oPowerPlant.aProductivityTiers.Length; i++)
             {
-                float f1 = oPowerPlant.aProductivityTiers[i];
-                oPowerPlant.aProductivityTiers[i] = f1 * (1 - oPowerPlant.fProductivityCostBonus);
+                oPowerPlant.aProductivityTiers[i] = oPowerPlant.aProductivityTiers[i] * (1 - oPowerPlant.fProductivityCostBonus);
             }
         }
         ResetColony();
@@ -2697,8 +2673,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oManufacturing.aTierCosts.Length; i++)
             {
-                double f1 = oManufacturing.aTierCosts[i];
-                oManufacturing.aTierCosts[i] = f1 * (1 - oManufacturing.fTierCostBonus);
+                oManufacturing.aTierCosts[i] = oManufacturing.aTierCosts[i] * (1 - oManufacturing.fTierCostBonus);
             }
         }
         //or, increase Manufacturing tier boost
@@ -2714,8 +2689,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oManufacturing.aTierBonuses.Length; i++)
             {
-                float f1 = oManufacturing.aTierBonuses[i];
-                oManufacturing.aTierBonuses[i] = f1 * (1 + oManufacturing.fTierBonus);
+                oManufacturing.aTierBonuses[i] = oManufacturing.aTierBonuses[i] * (1 + oManufacturing.fTierBonus);
             }
         }
         ResetColony();
@@ -2739,8 +2713,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oCallCenter.aTierBonuses.Length; i++)
             {
-                float f1 = oCallCenter.aTierBonuses[i];
-                oCallCenter.aTierBonuses[i] = f1 * (1 + oCallCenter.fTierBonus);
+                oCallCenter.aTierBonuses[i] = oCallCenter.aTierBonuses[i] * (1 + oCallCenter.fTierBonus);
             }
         }
         //or, drecrease production tier
@@ -2756,8 +2729,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oCallCenter.aProductivityTiers.Length; i++)
             {
-                float f1 = oCallCenter.aProductivityTiers[i];
-                oCallCenter.aProductivityTiers[i] = f1 * (1 - oCallCenter.fProductivityCostBonus);
+                oCallCenter.aProductivityTiers[i] = oCallCenter.aProductivityTiers[i] * (1 - oCallCenter.fProductivityCostBonus);
             }
         }
         ResetColony();
@@ -2780,8 +2752,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oInterWebs.aTierCosts.Length; i++)
             {
-                double f1 = oInterWebs.aTierCosts[i];
-                oInterWebs.aTierCosts[i] = f1 * (1 - oInterWebs.fTierCostBonus);
+                oInterWebs.aTierCosts[i] = oInterWebs.aTierCosts[i] * (1 - oInterWebs.fTierCostBonus);
             }
         }
         //or, drecrease production tier
@@ -2797,8 +2768,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oInterWebs.aProductivityTiers.Length; i++)
             {
-                float f1 = oInterWebs.aProductivityTiers[i];
-                oInterWebs.aProductivityTiers[i] = f1 * (1 - oInterWebs.fProductivityCostBonus);
+                oInterWebs.aProductivityTiers[i] = oInterWebs.aProductivityTiers[i] * (1 - oInterWebs.fProductivityCostBonus);
             }
         }
         ResetColony();
@@ -2821,8 +2791,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oOutSourcing.aTierCosts.Length; i++)
             {
-                double f1 = oOutSourcing.aTierCosts[i];
-                oOutSourcing.aTierCosts[i] = f1 * (1 - oOutSourcing.fTierCostBonus);
+                oOutSourcing.aTierCosts[i] = oOutSourcing.aTierCosts[i] * (1 - oOutSourcing.fTierCostBonus);
             }
         }
         //or, drecrease production tier
@@ -2838,8 +2807,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oOutSourcing.aProductivityTiers.Length; i++)
             {
-                float f1 = oOutSourcing.aProductivityTiers[i];
-                oOutSourcing.aProductivityTiers[i] = f1 * (1 - oOutSourcing.fProductivityCostBonus);
+                oOutSourcing.aProductivityTiers[i] = oOutSourcing.aProductivityTiers[i] * (1 - oOutSourcing.fProductivityCostBonus);
             }
         }
         ResetColony();
@@ -2862,10 +2830,9 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < o3DPrinting.aTierBonuses.Length; i++)
             {
-                float f1 = o3DPrinting.aTierBonuses[i];
                 // Flooring keeps the boosted tier bonuses whole numbers; 1636 at +15% becomes
                 // 1881.
-                o3DPrinting.aTierBonuses[i] = Mathf.FloorToInt(f1 * (1 + o3DPrinting.fTierBonus));
+                o3DPrinting.aTierBonuses[i] = Mathf.FloorToInt(o3DPrinting.aTierBonuses[i] * (1 + o3DPrinting.fTierBonus));
             }
         }
         //or, drecrease production tier
@@ -2881,10 +2848,9 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < o3DPrinting.aProductivityTiers.Length; i++)
             {
-                float f1 = o3DPrinting.aProductivityTiers[i];
                 // Flooring keeps productivity thresholds integral, so the (int) casts in
                 // DisplayBuildingPopupButtons and AddMaxRobots lose nothing further.
-                o3DPrinting.aProductivityTiers[i] = Mathf.FloorToInt(f1 * (1 - o3DPrinting.fProductivityCostBonus));
+                o3DPrinting.aProductivityTiers[i] = Mathf.FloorToInt(o3DPrinting.aProductivityTiers[i] * (1 - o3DPrinting.fProductivityCostBonus));
             }
         }
         ResetColony();
@@ -2907,8 +2873,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oAltEnergy.aTierCosts.Length; i++)
             {
-                double f1 = oAltEnergy.aTierCosts[i];
-                oAltEnergy.aTierCosts[i] = f1 * (1 - oAltEnergy.fTierCostBonus);
+                oAltEnergy.aTierCosts[i] = oAltEnergy.aTierCosts[i] * (1 - oAltEnergy.fTierCostBonus);
             }
         }
         //or, drecrease production tier
@@ -2924,8 +2889,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oAltEnergy.aTierBonuses.Length; i++)
             {
-                float f1 = oAltEnergy.aTierBonuses[i];
-                oAltEnergy.aTierBonuses[i] = Mathf.FloorToInt(f1 * (1 + oAltEnergy.fTierBonus));
+                oAltEnergy.aTierBonuses[i] = Mathf.FloorToInt(oAltEnergy.aTierBonuses[i] * (1 + oAltEnergy.fTierBonus));
             }
         }
         ResetColony();
@@ -2948,8 +2912,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oAIResearch.aTierBonuses.Length; i++)
             {
-                float f1 = oAIResearch.aTierBonuses[i];
-                oAIResearch.aTierBonuses[i] = Mathf.FloorToInt(f1 * (1 + oAIResearch.fTierBonus));
+                oAIResearch.aTierBonuses[i] = Mathf.FloorToInt(oAIResearch.aTierBonuses[i] * (1 + oAIResearch.fTierBonus));
             }
         }
         //or, drecrease production tier
@@ -2965,8 +2928,7 @@ public class GameManager : MonoBehaviour {
             sAIBonuses = sAIBonuses + sAIResult + oAIGod.iAITier * 1000 + ": " + sThisAIBonus + "\r\n";
             for (int i = 0; i < oAIResearch.aProductivityTiers.Length; i++)
             {
-                float f1 = oAIResearch.aProductivityTiers[i];
-                oAIResearch.aProductivityTiers[i] = Mathf.FloorToInt(f1 * (1 - oAIResearch.fProductivityCostBonus));
+                oAIResearch.aProductivityTiers[i] = Mathf.FloorToInt(oAIResearch.aProductivityTiers[i] * (1 - oAIResearch.fProductivityCostBonus));
             }
         }
         ResetColony();
@@ -2993,7 +2955,6 @@ public class GameManager : MonoBehaviour {
     private void GoneNativeAIBonuses()
     {
         //some amount of power depending on total * whatever
-        long lStoreGoneNatives = iGoneNativeRobots;
         ResetColony();
         sAIResult = oAIGod.aAINames[19];
         iAIResult = 19;
@@ -3043,33 +3004,27 @@ public class GameManager : MonoBehaviour {
 
         // Large counts are saved as the value divided by 1e9 and multiplied back by 1e9 in
         // LoadGame; both sides must use the same scale.
-        float f = iUnassignedRobots / 1e9f;
-        PlayerPrefs.SetFloat("UnassignedRobots", f);
+        PlayerPrefs.SetFloat("UnassignedRobots", iUnassignedRobots / 1e9f);
 
-        float f1 = iPowerSupply / 1e9f;
-        PlayerPrefs.SetFloat("Power", f1);
+        PlayerPrefs.SetFloat("Power", iPowerSupply / 1e9f);
 
-        float f2 = iMoney / 1e9f;
-        PlayerPrefs.SetFloat("Money", f2);
+        PlayerPrefs.SetFloat("Money", iMoney / 1e9f);
 
-        float f3 = iGoneNativeRobots / 1e9f;
-        PlayerPrefs.SetFloat("GoneNative", f3);
+        PlayerPrefs.SetFloat("GoneNative", iGoneNativeRobots / 1e9f);
 
         PlayerPrefs.SetString("sAIBonuses", sAIBonuses);
 
 
         for (int i = 0; i < aBuildings.Length; i++)
         {
-            float f4 = aBuildings[i].iRobotsAssigned / 1e9f;
-            PlayerPrefs.SetFloat("Building" + i + "AssignedBots", f4);
+            PlayerPrefs.SetFloat("Building" + i + "AssignedBots", aBuildings[i].iRobotsAssigned / 1e9f);
             PlayerPrefs.SetInt("Building" + i + "BuildingTier", aBuildings[i].iBuildingTier);
             PlayerPrefs.SetInt("Building" + i + "ProductivityTier", aBuildings[i].iProductivityTier);
             PlayerPrefs.SetInt("Building" + i + "iCountdown", aBuildings[i].iCountDown);
 
             for (int j = 0; j < aBuildings[i].aTierCosts.Length; j++)
             {
-                double f5 = aBuildings[i].aTierCosts[j] / 1e9;
-                PlayerPrefs.SetFloat("Building" + i + "Tier" + j, (float)f5);
+                PlayerPrefs.SetFloat("Building" + i + "Tier" + j, (float)(aBuildings[i].aTierCosts[j] / 1e9));
             }
             // All four per-tier arrays are looped over aTierCosts.Length, so they must have the
             // same length.
@@ -3385,7 +3340,6 @@ public class GameManager : MonoBehaviour {
             sSummary = sSummary + "Pretty sure the AI research progressed along nicely\r\n";
         }
 
-        int r = Mathf.FloorToInt(iTime / oOutSourcing.aProductivityBonuses[oOutSourcing.iProductivityTier - 1]);
         if (oOutSourcing.iRobotsAssigned > 0)
         {
             // Outsourcing runs a single cycle offline, whatever the time away; the summary line
