@@ -21,7 +21,7 @@ public class AudioManager : MonoBehaviour {
 
     public void MuteMe()
     {
-        Text cText = buttMute.GetComponentInChildren<Text>();
+        Text tMuteText = buttMute.GetComponentInChildren<Text>();
         // The label names the action the button will take next, not the current state.
         if (bMute == false)
         {
@@ -29,7 +29,7 @@ public class AudioManager : MonoBehaviour {
             AudioListener.volume = 0f;
             bMute = true;
             UnityEngine.Debug.Log("Mute! and bMute = " + bMute);
-            cText.text = "Sound On";
+            tMuteText.text = "Sound On";
         } 
         else
         {
@@ -38,7 +38,7 @@ public class AudioManager : MonoBehaviour {
             UnityEngine.Debug.Log("Sound on! and bMute = " + bMute);
             // A click may have replaced the ambient clip while muted, so it is restarted here.
             playAmbient();
-            cText.text = "Sound Off";
+            tMuteText.text = "Sound Off";
         }
 
     }
@@ -48,8 +48,8 @@ public class AudioManager : MonoBehaviour {
     /// </summary>
     public void SetMuteButtonOff()
     {
-        Text cText = buttMute.GetComponentInChildren<Text>();
-        cText.text = "Sound On";
+        Text tMuteText = buttMute.GetComponentInChildren<Text>();
+        tMuteText.text = "Sound On";
     }
 
     public void playAmbient()

@@ -1627,8 +1627,8 @@ public class GameManager : MonoBehaviour {
         {
             lRobotsNeeded = 0L;
         }
-        Text t1 = bPopupAddRobots.GetComponentInChildren<Text>();
-        Text t2 = bPopupAddMaxRobots.GetComponentInChildren<Text>();
+        Text tAddRobots = bPopupAddRobots.GetComponentInChildren<Text>();
+        Text tAddMaxRobots = bPopupAddMaxRobots.GetComponentInChildren<Text>();
         // Above the last threshold no more robots may be added, and both buttons are disabled.
         if (oActiveBuilding.iRobotsAssigned < oActiveBuilding.aProductivityTiers[9])
         {
@@ -1636,18 +1636,18 @@ public class GameManager : MonoBehaviour {
             {
                 if (oActiveBuilding.iRobotIncrement == 1)
                 {
-                    t1.text = "Add " + oActiveBuilding.iRobotIncrement.ToString("n0") + " Robot";
+                    tAddRobots.text = "Add " + oActiveBuilding.iRobotIncrement.ToString("n0") + " Robot";
                 }
                 else
                 {
-                    t1.text = "Add " + oActiveBuilding.iRobotIncrement.ToString("n0") + " Robots";
+                    tAddRobots.text = "Add " + oActiveBuilding.iRobotIncrement.ToString("n0") + " Robots";
                 }
                 
                 // Alt Energy is staffed from native robots, so its buttons check the native pool
                 // rather than unassigned robots.
                 if (oActiveBuilding == oAltEnergy)
                 {
-                    t1.text = "Add " + oActiveBuilding.iRobotIncrement.ToString("n0") + " Native Robots";
+                    tAddRobots.text = "Add " + oActiveBuilding.iRobotIncrement.ToString("n0") + " Native Robots";
                     if (iGoneNativeRobots >= oActiveBuilding.iRobotIncrement)
                     {
                         bPopupAddRobots.interactable = true;
@@ -1674,16 +1674,16 @@ public class GameManager : MonoBehaviour {
             {
                 if (oActiveBuilding.iRobotIncrement == -1)
                 {
-                    t1.text = "Remove " + oActiveBuilding.iRobotIncrement.ToString("n0") + " Robot";
+                    tAddRobots.text = "Remove " + oActiveBuilding.iRobotIncrement.ToString("n0") + " Robot";
                 }
                 else
                 {
-                    t1.text = "Remove " + oActiveBuilding.iRobotIncrement.ToString("n0") + " Robots";
+                    tAddRobots.text = "Remove " + oActiveBuilding.iRobotIncrement.ToString("n0") + " Robots";
                 }
 
                 if (oActiveBuilding == oAltEnergy)
                 {
-                    t1.text = "Remove " + oActiveBuilding.iRobotIncrement.ToString("n0") + " Native Robots";
+                    tAddRobots.text = "Remove " + oActiveBuilding.iRobotIncrement.ToString("n0") + " Native Robots";
                     // Removal is allowed only while the building would keep at least one robot.
                     if (Mathf.Abs(oActiveBuilding.iRobotIncrement) < oActiveBuilding.iRobotsAssigned)
                     {
@@ -1706,10 +1706,10 @@ public class GameManager : MonoBehaviour {
                     }
                 }
             }
-            t2.text = "Add " + lRobotsNeeded.ToString("n0") + " Robots for next productivity boost";
+            tAddMaxRobots.text = "Add " + lRobotsNeeded.ToString("n0") + " Robots for next productivity boost";
             if (oActiveBuilding == oAltEnergy)
             {
-                t2.text = "Add " + lRobotsNeeded.ToString("n0") + " Native Robots";
+                tAddMaxRobots.text = "Add " + lRobotsNeeded.ToString("n0") + " Native Robots";
                 if (iGoneNativeRobots >= lRobotsNeeded)
                 {
                     bPopupAddMaxRobots.interactable = true;
@@ -1733,12 +1733,12 @@ public class GameManager : MonoBehaviour {
         }
         else
         {
-            t1.text = "Max Robots Assigned";
+            tAddRobots.text = "Max Robots Assigned";
             bPopupAddRobots.interactable = false;
-            t2.text = "Max Robots Assigned";
+            tAddMaxRobots.text = "Max Robots Assigned";
             bPopupAddMaxRobots.interactable = false;
         }
-        Text t3 = bPopupAddMoney.GetComponentInChildren<Text>();
+        Text tAddMoney = bPopupAddMoney.GetComponentInChildren<Text>();
         if (oActiveBuilding.iBuildingTier < 10)
         {
             if (iMoney >= oActiveBuilding.aTierCosts[oActiveBuilding.iBuildingTier])
@@ -1749,11 +1749,11 @@ public class GameManager : MonoBehaviour {
             {
                 bPopupAddMoney.interactable = false;
             }
-            t3.text = "Upgrade for $" + oActiveBuilding.aTierCosts[oActiveBuilding.iBuildingTier].ToString("n0");
+            tAddMoney.text = "Upgrade for $" + oActiveBuilding.aTierCosts[oActiveBuilding.iBuildingTier].ToString("n0");
         }
         else
         {
-            t3.text = string.Empty;
+            tAddMoney.text = string.Empty;
             bPopupAddMoney.interactable = false;
         }
     }
@@ -3230,22 +3230,22 @@ public class GameManager : MonoBehaviour {
         int iTime = iDay * 86400 + iHour * 3600 + iMin * 60 + 1;
 
         long lFactoryCalculation = Mathf.RoundToInt((oRobotFactory.fProduction1Factor * oRobotFactory.aTierBonuses[oRobotFactory.iBuildingTier - 1]));
-        int i = Mathf.FloorToInt(iTime / oRobotFactory.aProductivityBonuses[oRobotFactory.iProductivityTier - 1]);
-        iUnassignedRobots = iUnassignedRobots + (lFactoryCalculation * i);
+        int iFactoryCycles = Mathf.FloorToInt(iTime / oRobotFactory.aProductivityBonuses[oRobotFactory.iProductivityTier - 1]);
+        iUnassignedRobots = iUnassignedRobots + (lFactoryCalculation * iFactoryCycles);
         CheckRobots();
-        sSummary = "The Robot Factory made " + (lFactoryCalculation * i).ToString("n0") + " robots! \r\n";
+        sSummary = "The Robot Factory made " + (lFactoryCalculation * iFactoryCycles).ToString("n0") + " robots! \r\n";
 
         long lPowerPlantCalculation = Mathf.RoundToInt((oPowerPlant.fProduction1Factor * oPowerPlant.aTierBonuses[oPowerPlant.iBuildingTier - 1]));
-        int j = Mathf.FloorToInt(iTime / oPowerPlant.aProductivityBonuses[oPowerPlant.iProductivityTier - 1]);
-        iPowerSupply = iPowerSupply + (lPowerPlantCalculation * j);
+        int iPowerPlantCycles = Mathf.FloorToInt(iTime / oPowerPlant.aProductivityBonuses[oPowerPlant.iProductivityTier - 1]);
+        iPowerSupply = iPowerSupply + (lPowerPlantCalculation * iPowerPlantCycles);
         CheckPower();
-        sSummary = sSummary + "The Power Plant generated " + (lPowerPlantCalculation * j).ToString("n0") + " power! \r\n";
+        sSummary = sSummary + "The Power Plant generated " + (lPowerPlantCalculation * iPowerPlantCycles).ToString("n0") + " power! \r\n";
 
         long lManufacturingCalculation = Mathf.RoundToInt((oManufacturing.fProduction1Factor * oManufacturing.aTierBonuses[oManufacturing.iBuildingTier - 1]));
-        int k = Mathf.FloorToInt(iTime / oManufacturing.aProductivityBonuses[oManufacturing.iProductivityTier - 1]);
-        iMoney = iMoney + (lManufacturingCalculation * k);
+        int iManufacturingCycles = Mathf.FloorToInt(iTime / oManufacturing.aProductivityBonuses[oManufacturing.iProductivityTier - 1]);
+        iMoney = iMoney + (lManufacturingCalculation * iManufacturingCycles);
         CheckMoney();
-        sSummary = sSummary + "The Manufacturing Plant made " + (lManufacturingCalculation * k).ToString("n0") + " money! \r\n";
+        sSummary = sSummary + "The Manufacturing Plant made " + (lManufacturingCalculation * iManufacturingCycles).ToString("n0") + " money! \r\n";
 
         long lCallCenterCalculation;
         if (oCallCenter.iRobotsAssigned > 0)
@@ -3258,12 +3258,12 @@ public class GameManager : MonoBehaviour {
         }
         // Cycles are counted even for an unstaffed call center, but its output was set to 0 above,
         // so it adds nothing.
-        int l = Mathf.FloorToInt(iTime / oCallCenter.aProductivityBonuses[oCallCenter.iProductivityTier - 1]);
-        iMoney = iMoney + (lCallCenterCalculation * l);
+        int iCallCenterCycles = Mathf.FloorToInt(iTime / oCallCenter.aProductivityBonuses[oCallCenter.iProductivityTier - 1]);
+        iMoney = iMoney + (lCallCenterCalculation * iCallCenterCycles);
         CheckMoney();
-        sSummary = sSummary + "The Call Center made " + (lCallCenterCalculation * l).ToString("n0") + " money! \r\n";
+        sSummary = sSummary + "The Call Center made " + (lCallCenterCalculation * iCallCenterCycles).ToString("n0") + " money! \r\n";
 
-        int m = Mathf.FloorToInt(iTime / oInterWebs.aProductivityBonuses[oInterWebs.iProductivityTier - 1]);
+        int iInterWebsCycles = Mathf.FloorToInt(iTime / oInterWebs.aProductivityBonuses[oInterWebs.iProductivityTier - 1]);
         long lInterWebsCalc;
         long lInterWebsCalc1;
         if (oInterWebs.iRobotsAssigned > 0)
@@ -3276,13 +3276,13 @@ public class GameManager : MonoBehaviour {
             lInterWebsCalc = 0;
             lInterWebsCalc1 = 0;
         }
-        iMoney = iMoney + (lInterWebsCalc * m);
-        iUnassignedRobots = iUnassignedRobots + (lInterWebsCalc1 * m);
+        iMoney = iMoney + (lInterWebsCalc * iInterWebsCycles);
+        iUnassignedRobots = iUnassignedRobots + (lInterWebsCalc1 * iInterWebsCycles);
         CheckRobots();
         CheckMoney();
-        sSummary = sSummary + "The Interwebs made " + (lInterWebsCalc * m).ToString("n0") + " money and " + (lInterWebsCalc1 * m).ToString("n0") + " robots! \r\n";
+        sSummary = sSummary + "The Interwebs made " + (lInterWebsCalc * iInterWebsCycles).ToString("n0") + " money and " + (lInterWebsCalc1 * iInterWebsCycles).ToString("n0") + " robots! \r\n";
 
-        int n = Mathf.FloorToInt(iTime / o3DPrinting.aProductivityBonuses[o3DPrinting.iProductivityTier - 1]);
+        int i3DPrintingCycles = Mathf.FloorToInt(iTime / o3DPrinting.aProductivityBonuses[o3DPrinting.iProductivityTier - 1]);
         long l3dCalc;
         long l3dCalc1;
         if (o3DPrinting.iRobotsAssigned > 0)
@@ -3295,15 +3295,15 @@ public class GameManager : MonoBehaviour {
             l3dCalc = 0;
             l3dCalc1 = 0;
         }
-        iUnassignedRobots = iUnassignedRobots + (l3dCalc * n);
+        iUnassignedRobots = iUnassignedRobots + (l3dCalc * i3DPrintingCycles);
         CheckRobots();
-        iGoneNativeRobots = iGoneNativeRobots + (l3dCalc1 * n);
+        iGoneNativeRobots = iGoneNativeRobots + (l3dCalc1 * i3DPrintingCycles);
         CheckNative();
-        sSummary = sSummary + "The 3D Printing Plant made " + (l3dCalc * n).ToString("n0") + " robots! \r\n";
+        sSummary = sSummary + "The 3D Printing Plant made " + (l3dCalc * i3DPrintingCycles).ToString("n0") + " robots! \r\n";
 
 
 
-        int o = Mathf.FloorToInt(iTime / oAltEnergy.aProductivityBonuses[oAltEnergy.iProductivityTier - 1]);
+        int iAltEnergyCycles = Mathf.FloorToInt(iTime / oAltEnergy.aProductivityBonuses[oAltEnergy.iProductivityTier - 1]);
         long lAltEnergyCalc;
         long lAltEnergyCalc1;
         if (oAltEnergy.iRobotsAssigned > 0)
@@ -3316,21 +3316,21 @@ public class GameManager : MonoBehaviour {
             lAltEnergyCalc = 0;
             lAltEnergyCalc1 = 0;
         }
-        iPowerSupply = iPowerSupply + (lAltEnergyCalc * o);
-        iMoney = iMoney + (lAltEnergyCalc1 * o);
+        iPowerSupply = iPowerSupply + (lAltEnergyCalc * iAltEnergyCycles);
+        iMoney = iMoney + (lAltEnergyCalc1 * iAltEnergyCycles);
         CheckMoney();
         CheckPower();
-        sSummary = sSummary + "The ALT Energy Resarch generated " + (lAltEnergyCalc * o).ToString("n0") + " power and " + (lAltEnergyCalc1 * o).ToString("n0") + " money! \r\n";
+        sSummary = sSummary + "The ALT Energy Resarch generated " + (lAltEnergyCalc * iAltEnergyCycles).ToString("n0") + " power and " + (lAltEnergyCalc1 * iAltEnergyCycles).ToString("n0") + " money! \r\n";
 
 
 
-        int p = Mathf.FloorToInt(iTime / oAIResearch.aProductivityBonuses[oAIResearch.iProductivityTier - 1]);
+        int iAIResearchCycles = Mathf.FloorToInt(iTime / oAIResearch.aProductivityBonuses[oAIResearch.iProductivityTier - 1]);
 
         if (oAIResearch.iRobotsAssigned > 0)
         {
             // AI Research applies its per-cycle losses one cycle at a time and stops converting
             // once one robot remains.
-            for (int q = 0; q < p; q++)
+            for (int q = 0; q < iAIResearchCycles; q++)
             {
                 if (oAIResearch.iRobotsAssigned > 1)
                 {
