@@ -1251,9 +1251,9 @@ public class GameManager : MonoBehaviour {
     {
         if (Time.time - i3DPrintingTime > o3DPrinting.aProductivityBonuses[o3DPrinting.iProductivityTier - 1])
         {
-            int i = Mathf.RoundToInt((o3DPrinting.fProduction1Factor * o3DPrinting.aTierBonuses[o3DPrinting.iBuildingTier - 1]));
+            int i = Mathf.RoundToInt(o3DPrinting.fProduction1Factor * o3DPrinting.aTierBonuses[o3DPrinting.iBuildingTier - 1]);
             iUnassignedRobots = iUnassignedRobots + i;
-            iGoneNativeRobots = iGoneNativeRobots + Mathf.RoundToInt((o3DPrinting.fProduction2Factor * o3DPrinting.aTierBonuses[o3DPrinting.iBuildingTier - 1]));
+            iGoneNativeRobots = iGoneNativeRobots + Mathf.RoundToInt(o3DPrinting.fProduction2Factor * o3DPrinting.aTierBonuses[o3DPrinting.iBuildingTier - 1]);
             i3DPrintingTime = Mathf.FloorToInt(Time.time);
         }
         CheckNative();
@@ -1604,7 +1604,7 @@ public class GameManager : MonoBehaviour {
             tDisplayNextTierBonus.text = string.Empty;
         }
 
-        imageBuilding.GetComponent<Image>().sprite = oActiveBuilding.sprLargeBuilding;
+        imageBuilding.sprite = oActiveBuilding.sprLargeBuilding;
         tDisplayAssignedRobots.text = oActiveBuilding.iRobotsAssigned.ToString("n0");
 
         // The gauge fills one tenth per tier.
@@ -1955,7 +1955,6 @@ public class GameManager : MonoBehaviour {
     {
         // The increment comes from the productivity thresholds. iToggle 0 to 9 picks threshold 0
         // to 9; iToggle −1 to −10 picks threshold 0 to 9 as a negative amount.
-        oActiveBuilding.iRobotIncrement = Mathf.RoundToInt(oActiveBuilding.aProductivityTiers[0]);
         if (iToggle >= 0)
         {
             oActiveBuilding.iRobotIncrement = Mathf.RoundToInt(oActiveBuilding.aProductivityTiers[iToggle]);
@@ -2263,9 +2262,9 @@ public class GameManager : MonoBehaviour {
 
     private void UpdateDGPopup()    //close and open new items that come with the dg popup
     {
-        // 62 matches the length of the per-moon arrays. Reaching it means every slot 0 to 61 was
-        // filled, so the run resets to the first moon.
-        if (iMoon == 62)
+        // Reaching the length of the per-moon arrays means every slot 0 to 61 was filled, so the
+        // run resets to the first moon.
+        if (iMoon == aMoonDG.Length)
         {
             string sTemp1 = "You've summoned the Demigod of the last moon, " + sAIResult + Convert.ToString(oAIGod.iAITier * 1000);
 
@@ -2526,10 +2525,6 @@ public class GameManager : MonoBehaviour {
             }
             if (i == iMoon)
             {
-                if (iMapPage == 1)
-                {
-                    t.color = Color.green;
-                }
                 t.color = Color.green;
 
             }
@@ -3229,19 +3224,19 @@ public class GameManager : MonoBehaviour {
         // here.
         int iTime = iDay * 86400 + iHour * 3600 + iMin * 60 + 1;
 
-        long lFactoryCalculation = Mathf.RoundToInt((oRobotFactory.fProduction1Factor * oRobotFactory.aTierBonuses[oRobotFactory.iBuildingTier - 1]));
+        long lFactoryCalculation = Mathf.RoundToInt(oRobotFactory.fProduction1Factor * oRobotFactory.aTierBonuses[oRobotFactory.iBuildingTier - 1]);
         int iFactoryCycles = Mathf.FloorToInt(iTime / oRobotFactory.aProductivityBonuses[oRobotFactory.iProductivityTier - 1]);
         iUnassignedRobots = iUnassignedRobots + (lFactoryCalculation * iFactoryCycles);
         CheckRobots();
         sSummary = "The Robot Factory made " + (lFactoryCalculation * iFactoryCycles).ToString("n0") + " robots! \r\n";
 
-        long lPowerPlantCalculation = Mathf.RoundToInt((oPowerPlant.fProduction1Factor * oPowerPlant.aTierBonuses[oPowerPlant.iBuildingTier - 1]));
+        long lPowerPlantCalculation = Mathf.RoundToInt(oPowerPlant.fProduction1Factor * oPowerPlant.aTierBonuses[oPowerPlant.iBuildingTier - 1]);
         int iPowerPlantCycles = Mathf.FloorToInt(iTime / oPowerPlant.aProductivityBonuses[oPowerPlant.iProductivityTier - 1]);
         iPowerSupply = iPowerSupply + (lPowerPlantCalculation * iPowerPlantCycles);
         CheckPower();
         sSummary = sSummary + "The Power Plant generated " + (lPowerPlantCalculation * iPowerPlantCycles).ToString("n0") + " power! \r\n";
 
-        long lManufacturingCalculation = Mathf.RoundToInt((oManufacturing.fProduction1Factor * oManufacturing.aTierBonuses[oManufacturing.iBuildingTier - 1]));
+        long lManufacturingCalculation = Mathf.RoundToInt(oManufacturing.fProduction1Factor * oManufacturing.aTierBonuses[oManufacturing.iBuildingTier - 1]);
         int iManufacturingCycles = Mathf.FloorToInt(iTime / oManufacturing.aProductivityBonuses[oManufacturing.iProductivityTier - 1]);
         iMoney = iMoney + (lManufacturingCalculation * iManufacturingCycles);
         CheckMoney();
@@ -3250,7 +3245,7 @@ public class GameManager : MonoBehaviour {
         long lCallCenterCalculation;
         if (oCallCenter.iRobotsAssigned > 0)
         {
-            lCallCenterCalculation = Mathf.RoundToInt((oCallCenter.fProduction1Factor * oCallCenter.aTierBonuses[oCallCenter.iBuildingTier - 1]));
+            lCallCenterCalculation = Mathf.RoundToInt(oCallCenter.fProduction1Factor * oCallCenter.aTierBonuses[oCallCenter.iBuildingTier - 1]);
         }
         else
         {
@@ -3268,8 +3263,8 @@ public class GameManager : MonoBehaviour {
         long lInterWebsCalc1;
         if (oInterWebs.iRobotsAssigned > 0)
         {
-            lInterWebsCalc = Mathf.RoundToInt((oInterWebs.fProduction1Factor * oInterWebs.aTierBonuses[oInterWebs.iBuildingTier - 1]));
-            lInterWebsCalc1 = Mathf.RoundToInt((oInterWebs.fProduction2Factor * oInterWebs.aTierBonuses[oInterWebs.iBuildingTier - 1]));
+            lInterWebsCalc = Mathf.RoundToInt(oInterWebs.fProduction1Factor * oInterWebs.aTierBonuses[oInterWebs.iBuildingTier - 1]);
+            lInterWebsCalc1 = Mathf.RoundToInt(oInterWebs.fProduction2Factor * oInterWebs.aTierBonuses[oInterWebs.iBuildingTier - 1]);
         }
         else
         {
@@ -3287,8 +3282,8 @@ public class GameManager : MonoBehaviour {
         long l3dCalc1;
         if (o3DPrinting.iRobotsAssigned > 0)
         {
-            l3dCalc = Mathf.RoundToInt((o3DPrinting.fProduction1Factor * o3DPrinting.aTierBonuses[o3DPrinting.iBuildingTier - 1]));
-            l3dCalc1 = Mathf.RoundToInt((o3DPrinting.fProduction2Factor * o3DPrinting.aTierBonuses[o3DPrinting.iBuildingTier - 1]));
+            l3dCalc = Mathf.RoundToInt(o3DPrinting.fProduction1Factor * o3DPrinting.aTierBonuses[o3DPrinting.iBuildingTier - 1]);
+            l3dCalc1 = Mathf.RoundToInt(o3DPrinting.fProduction2Factor * o3DPrinting.aTierBonuses[o3DPrinting.iBuildingTier - 1]);
         }
         else
         {
@@ -3308,8 +3303,8 @@ public class GameManager : MonoBehaviour {
         long lAltEnergyCalc1;
         if (oAltEnergy.iRobotsAssigned > 0)
         {
-            lAltEnergyCalc = Mathf.RoundToInt((oAltEnergy.fProduction1Factor * oAltEnergy.aTierBonuses[oAltEnergy.iBuildingTier - 1]));
-            lAltEnergyCalc1 = Mathf.RoundToInt((oAltEnergy.fProduction2Factor * oAltEnergy.aTierBonuses[oAltEnergy.iBuildingTier - 1]));
+            lAltEnergyCalc = Mathf.RoundToInt(oAltEnergy.fProduction1Factor * oAltEnergy.aTierBonuses[oAltEnergy.iBuildingTier - 1]);
+            lAltEnergyCalc1 = Mathf.RoundToInt(oAltEnergy.fProduction2Factor * oAltEnergy.aTierBonuses[oAltEnergy.iBuildingTier - 1]);
         }
         else
         {
